@@ -1,0 +1,30 @@
+using System.Windows;
+
+namespace msgSystem.comm
+{
+    /// <summary>
+    /// js调用c#类
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisibleAttribute(true)]
+    public class ObjectForScriptingHelper
+    {
+        private FormMain mainWindow;
+
+        //构造函数
+        public ObjectForScriptingHelper(FormMain main)
+        {
+            this.mainWindow = main;
+        }
+
+        /// <summary>
+        /// Script in a hosted page calls this through the COM-visible object; it only shows the
+        /// given message.
+        /// </summary>
+        public void initregedit(string message)
+        {
+            MessageBox.Show(message);
+
+        }
+
+    }
+}
