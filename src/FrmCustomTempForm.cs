@@ -228,4 +228,14 @@ namespace msgSystem
         private Button btnceshi;
         private Button btnclear;
     }
+
+    /// <summary>
+    /// 自定义模板，字段名与接口一致
+    /// </summary>
+    public class CustomMsg
+    {
+        public int id { get; set; }
+        public string customTitle { get; set; }
+        public string customContent { get; set; }
+    }
 }

@@ -238,6 +238,8 @@ namespace msgSystem
             this.picClose.TabIndex = 0;
             this.picClose.TabStop = false;
             this.picClose.Click += new System.EventHandler(this.picClose_Click);
+            this.picClose.MouseEnter += new System.EventHandler(this.picClose_MouseEnter);
+            this.picClose.MouseLeave += new System.EventHandler(this.picClose_MouseLeave);
             // 
             // picMin
             // 
@@ -249,6 +251,8 @@ namespace msgSystem
             this.picMin.TabIndex = 0;
             this.picMin.TabStop = false;
             this.picMin.Click += new System.EventHandler(this.picMin_Click);
+            this.picMin.MouseEnter += new System.EventHandler(this.picMin_MouseEnter);
+            this.picMin.MouseLeave += new System.EventHandler(this.picMin_MouseLeave);
             // 
             // FrmMain
             // 

@@ -9,7 +9,7 @@ namespace msgSystem
 {
     public partial class FrmMain : Form
     {
-        public string ActiveIcon = "ico1";
+        public string ActiveIcon = "icon1";
         public string Username = "";
         public string GroupId = "0";
         public string SessionId = "";
@@ -26,6 +26,7 @@ namespace msgSystem
             InitializeComponent();
             webBrowser1.ScriptErrorsSuppressed = true;
             this.webBrowser1.IsWebBrowserContextMenuEnabled = false;
+            this.webBrowser1.ObjectForScripting = new ObjectForScriptingHelper(this);
 
             tPanel.MouseDown += FrmMain_MouseDown;
             tPanel.MouseMove += FrmMain_MouseMove;

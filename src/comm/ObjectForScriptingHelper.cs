@@ -1,4 +1,4 @@
-using System.Windows;
+using System.Windows.Forms;
 
 namespace msgSystem.comm
 {
@@ -8,10 +8,10 @@ namespace msgSystem.comm
     [System.Runtime.InteropServices.ComVisibleAttribute(true)]
     public class ObjectForScriptingHelper
     {
-        private FormMain mainWindow;
+        private FrmMain mainWindow;
 
         //构造函数
-        public ObjectForScriptingHelper(FormMain main)
+        public ObjectForScriptingHelper(FrmMain main)
         {
             this.mainWindow = main;
         }

@@ -25,9 +25,8 @@ namespace msgSystem.comm
             subKeyNames = software.GetSubKeyNames();
             foreach (string subKeyName in subKeyNames)
             {
-                // This is an ordinal, case-sensitive match, although registry key names themselves
-                // ignore case.
-                if (subKeyName == keyName)
+                // Registry key names ignore case, so the match does too.
+                if (string.Equals(subKeyName, keyName, StringComparison.OrdinalIgnoreCase))
                 {
                     hkml.Close();
                     return true;
@@ -56,8 +55,8 @@ namespace msgSystem.comm
                 subKeyNames = software.GetValueNames();
                 foreach (string subKeyName in subKeyNames)
                 {
-                    // Value names are also matched case-sensitively.
-                    if (subKeyName == sKeyName)
+                    // Value names also ignore case.
+                    if (string.Equals(subKeyName, sKeyName, StringComparison.OrdinalIgnoreCase))
                     {
                         hkml.Close();
                         return true;
@@ -131,9 +130,9 @@ namespace msgSystem.comm
         public static void RegeditDelete(string keyName)
         {
             RegistryKey hkml = Registry.LocalMachine;
-            // Path is relative to the HKLM root, not SOFTWARE; throws if the key is missing or has
+            // Path is under SOFTWARE, like the other calls; throws if the key is missing or has
             // subkeys.
-            hkml.DeleteSubKey(keyName);
+            hkml.DeleteSubKey("SOFTWARE\\" + keyName);
             hkml.Close();
         }
 
