@@ -30,7 +30,23 @@ namespace HFYMsg.UI
             this.lblTime.Visible = timerVisible;
         }
 
-        private void FrmWaitingBox_Shown(object sender, EventArgs e)
+        /// <summary>
+        /// 显示等待框，直到方法返回、超时或取消。
+        /// Mono ignores Close() on any other form while a modal dialog is up, and the method may
+        /// close its own form (FrmSendDuan does), so the box waits in a message loop of its own.
+        /// </summary>
+        public new DialogResult ShowDialog(IWin32Window owner)
+        {
+            Show(owner);
+            while (!finished)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return DialogResult;
+        }
+
+        private void FrmWaitingBox_Load(object sender, EventArgs e)
         {
             timer1.Start();
             Thread thread = new Thread(() =>
@@ -130,7 +146,7 @@ namespace HFYMsg.UI
             this.Name = "FrmWaitingBox";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Shown += new EventHandler(this.FrmWaitingBox_Shown);
+            this.Load += new EventHandler(this.FrmWaitingBox_Load);
             this.ResumeLayout(false);
         }
 
