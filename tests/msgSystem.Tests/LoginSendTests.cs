@@ -55,15 +55,18 @@ namespace msgSystem.Tests
             {
                 FrmLogin login = new FrmLogin();
                 login.Show();
-                string[] numbers = { "12345", "13800000000" };
-                bool[] openAfter = new bool[2];
+                // the second try finds no server: the wait box hands on the request's error
+                System.Net.IWebProxy server = System.Net.WebRequest.DefaultWebProxy;
+                string[] numbers = { "12345", "13800000000", "13800000000" };
+                bool[] openAfter = new bool[3];
                 int step = 0;
                 Timer driver = new Timer { Interval = 100 };
                 driver.Tick += (s, e) =>
                 {
                     FrmSendDuan duan = Application.OpenForms.OfType<FrmSendDuan>().SingleOrDefault(f => f.Visible);
-                    if (duan == null || step >= 2) return;
+                    if (duan == null || step >= 3) return;
                     int i = step++;
+                    System.Net.WebRequest.DefaultWebProxy = i == 1 ? new System.Net.WebProxy("http://127.0.0.1:1") : server;
                     Gui.Find<TextBox>(duan, "txtphone").Text = numbers[i];
                     Gui.Find<Button>(duan, "btnty").PerformClick();
                     openAfter[i] = duan.Visible;
@@ -72,8 +75,11 @@ namespace msgSystem.Tests
                 Gui.Raise(Gui.Find<LinkLabel>(login, "linkSendDuan"), "OnLinkClicked",
                     new LinkLabelLinkClickedEventArgs(Gui.Find<LinkLabel>(login, "linkSendDuan").Links[0]));
                 driver.Stop();
-                Assert.Equal(new[] { "手机号码格式不正确", "106短信已发送至您的手机！" }, Gui.Alerts);
-                Assert.Equal(new[] { true, false }, openAfter);
+                Assert.Equal(3, Gui.Alerts.Count);
+                Assert.Equal("手机号码格式不正确", Gui.Alerts[0]);
+                Assert.False(string.IsNullOrEmpty(Gui.Alerts[1]) || Gui.Alerts[1].Contains("106"));
+                Assert.Equal("106短信已发送至您的手机！", Gui.Alerts[2]);
+                Assert.Equal(new[] { true, true, false }, openAfter);
             });
         }
     }
