@@ -1,4 +1,3 @@
-using HFYMsg.UI;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
