@@ -316,9 +316,9 @@ namespace msgSystem
         private void webBrowser1_Navigated(object sender, WebBrowserNavigatedEventArgs e)
         {
             string url = e.Url.ToString();
-            // Any URL holding "login" anywhere, in the path, host or query, counts as the session
-            // ending. The main form hides and the login form shows.
-            if (url.ToLower().IndexOf("login") >= 0)
+            // Only the login page itself (login.aspx) counts as the session ending, not another
+            // page whose name holds "login". The main form hides and the login form shows.
+            if (url.ToLower().IndexOf("/login.aspx") >= 0)
             {
                 this.Hide();
                 // A login form is created only when none was passed in, so an existing one is

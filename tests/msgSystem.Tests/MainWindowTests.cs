@@ -25,6 +25,12 @@ namespace msgSystem.Tests
                 // one at login, one each for menuIco2, 4 and 5
                 Assert.Equal(4, cookies.Length);
                 Assert.All(cookies, c => Assert.Equal("http://168.msgportal.example/ " + main.SessionId, c));
+                // only the login page ends the session, not a page whose name holds "login"
+                Gui.Raise(main.webBrowser1, "OnNavigated", new WebBrowserNavigatedEventArgs(new Uri("http://168.msgportal.example//loginUser.aspx")));
+                Assert.True(main.Visible);
+                Gui.Raise(main.webBrowser1, "OnNavigated", new WebBrowserNavigatedEventArgs(new Uri("http://168.msgportal.example//login.aspx")));
+                Assert.False(main.Visible);
+                Assert.True(main.FrmLoginActive.Visible);
             });
         }
 
