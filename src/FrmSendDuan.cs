@@ -36,15 +36,22 @@ namespace msgSystem
                 var dict = Utils.JSON_Dic(reponse);
                 // Any reply other than status "1" is treated as a failure, and its "msg" is shown
                 // as is; the dictionary indexer throws if either key is missing from the reply.
+                // The alert was made on the UI thread, so it is shown there too.
                 if (dict["status"] != "1")
                 {
-                    msgBox.Alert = dict["msg"];
-                    msgBox.ShowDialog();
+                    Invoke(new MethodInvoker(() =>
+                    {
+                        msgBox.Alert = dict["msg"];
+                        msgBox.ShowDialog();
+                    }));
                 }
                 else
                 {
-                    msgBox.Alert = "106短信已发送至您的手机！";
-                    msgBox.ShowDialog();
+                    Invoke(new MethodInvoker(() =>
+                    {
+                        msgBox.Alert = "106短信已发送至您的手机！";
+                        msgBox.ShowDialog();
+                    }));
                     // Close has to run on the UI thread; the alert above is dismissed before the
                     // form closes.
                     if (InvokeRequired)

@@ -46,7 +46,8 @@ namespace msgSystem.Tests
                 {
                     foreach (FrmAlert alert in Application.OpenForms.OfType<FrmAlert>().Where(f => f.Visible).ToList())
                     {
-                        Alerts.Add(alert.Alert);
+                        // an alert shown off the UI thread is marked, so the test that expects its text fails
+                        Alerts.Add(alert.InvokeRequired ? "off the UI thread: " + alert.Alert : alert.Alert);
                         if (alert.InvokeRequired) alert.BeginInvoke(new MethodInvoker(alert.Close)); else alert.Close();
                     }
                 };
