@@ -28,10 +28,12 @@ namespace msgSystem.comm
                 // Registry key names ignore case, so the match does too.
                 if (string.Equals(subKeyName, keyName, StringComparison.OrdinalIgnoreCase))
                 {
+                    software.Close();
                     hkml.Close();
                     return true;
                 }
             }
+            software.Close();
             hkml.Close();
             return false;
         }
@@ -58,10 +60,12 @@ namespace msgSystem.comm
                     // Value names also ignore case.
                     if (string.Equals(subKeyName, sKeyName, StringComparison.OrdinalIgnoreCase))
                     {
+                        software.Close();
                         hkml.Close();
                         return true;
                     }
                 }
+                software.Close();
                 hkml.Close();
                 return false;
 
@@ -84,6 +88,7 @@ namespace msgSystem.comm
             // Opens the key if it already exists and creates any missing parent keys along the
             // path.
             RegistryKey software = hkml.CreateSubKey("SOFTWARE\\" + keyName);
+            software.Close();
             hkml.Close();
         }
 
