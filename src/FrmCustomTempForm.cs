@@ -86,7 +86,11 @@ namespace msgSystem
 
         private void FrmCustomTempForm_Load(object sender, EventArgs e)
         {
-            msgBox = new FrmAlert();
+            // One alert serves every load, so Reload does not leave the earlier one undisposed.
+            if (msgBox == null)
+            {
+                msgBox = new FrmAlert();
+            }
             if (this.Id > 0)
             {
                 // Only the first element is used; an empty list throws here, so the server has to

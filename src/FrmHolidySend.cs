@@ -29,8 +29,12 @@ namespace msgSystem
         #region 节日发送(接口新增方式)
         private void FrmHolidySend_Load(object sender, EventArgs e)
         {
-            // This removes the two designer sample panels and any cards from an earlier load, so
-            // Reload does not add duplicates.
+            // This disposes and removes the two designer sample panels and any cards from an earlier
+            // load, so Reload does not add duplicates or keep their handles.
+            for (int i = flowLayoutPanel1.Controls.Count - 1; i >= 0; i--)
+            {
+                flowLayoutPanel1.Controls[i].Dispose();
+            }
             flowLayoutPanel1.Controls.Clear();
             // The whole list comes back in one call; a null result from the JSON parse would throw
             // at Count.

@@ -42,6 +42,10 @@ namespace msgSystem
         #region 节日模板
         private void LoadHolidays()
         {
+            for (int i = flowLayoutPanel1.Controls.Count - 1; i >= 0; i--)
+            {
+                flowLayoutPanel1.Controls[i].Dispose();
+            }
             flowLayoutPanel1.Controls.Clear();
             string api = "http://api.sms.example/MsgAjax.ashx?action=GetHolidayList";
             List<HolidayMsg> lsHolidays = JsonHelper.JSONToObject<List<HolidayMsg>>(Utils.HttpPost(api, ""));
@@ -72,6 +76,10 @@ namespace msgSystem
         #region 自定义模板
         private void LoadCustomTemps()
         {
+            for (int i = flowLayoutPanel2.Controls.Count - 1; i >= 0; i--)
+            {
+                flowLayoutPanel2.Controls[i].Dispose();
+            }
             flowLayoutPanel2.Controls.Clear();
             string api = "http://api.sms.example/MsgAjax.ashx?action=GetCustomTempList&username=" + HttpUtility.UrlEncode(Config.UserName, Encoding.UTF8) +
                 "&PageIndex=" + this.pageIndex + "&PageSize=" + this.pageSize;
