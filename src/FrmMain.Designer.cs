@@ -153,7 +153,7 @@ namespace msgSystem
             this.menuIco7.Size = new System.Drawing.Size(137, 50);
             this.menuIco7.TabIndex = 1;
             this.menuIco7.TabStop = false;
-            this.menuIco7.Click += new System.EventHandler(this.pictureBox1_Click_1);
+            this.menuIco7.Click += new System.EventHandler(this.menuIco7_Click);
             // 
             // menuIco5
             // 
@@ -175,7 +175,7 @@ namespace msgSystem
             this.menuIco1.Size = new System.Drawing.Size(137, 50);
             this.menuIco1.TabIndex = 0;
             this.menuIco1.TabStop = false;
-            this.menuIco1.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.menuIco1.Click += new System.EventHandler(this.menuIco1_Click);
             this.menuIco1.MouseLeave += new System.EventHandler(this.menuIco1_MouseLeave);
             // 
             // menuIco4

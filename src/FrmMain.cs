@@ -61,7 +61,7 @@ namespace msgSystem
 
             // The Click handler is called directly to open the send form at startup. It never
             // reads sender or e, so passing nulls is fine.
-            pictureBox1_Click(null, null);//初始化加载发送短信
+            menuIco1_Click(null, null);//初始化加载发送短信
         }
         //创建新窗口
         private void ShowNewForm(object sender, EventArgs e)
@@ -92,14 +92,14 @@ namespace msgSystem
             }
         }
 
-        private void pictureBox1_Click(object sender, EventArgs e)
+        private void menuIco1_Click(object sender, EventArgs e)
         {
             // SessionId must hold "name=value". Without an '=' the [1] index throws, and a value
             // that holds '=' keeps only the text up to its next '='. The cookie is set before the
             // send form reloads.
             InternetSetCookie("http://168.msgportal.example/", SessionId.Split('=')[0], SessionId.Split('=')[1]);
             // The cast assumes the returned control is a FrmSend.
-            var baseFrm = Utils.ControlVisble(this,"FrmSend".ToString());
+            var baseFrm = Utils.ControlVisble(this,"FrmSend");
             ((FrmSend)baseFrm).Reload();
         }
         //重置图标背景色
@@ -158,7 +158,7 @@ namespace msgSystem
 
         private void menuIco3_Click(object sender, EventArgs e)
         {
-            Utils.ControlVisble(this, "FrmTempList".ToString());
+            Utils.ControlVisble(this, "FrmTempList");
         }
 
         private void menuIco4_Click(object sender, EventArgs e)
@@ -261,9 +261,7 @@ namespace msgSystem
 
         private void picResize_Click(object sender, EventArgs e)
         {
-            var i = (int)this.WindowState;
-            // A value of 2 is FormWindowState.Maximized.
-            if (i == 2)
+            if (this.WindowState == FormWindowState.Maximized)
             {
                 this.WindowState = FormWindowState.Normal;
             }
@@ -377,7 +375,7 @@ namespace msgSystem
           
         }
 
-        private void pictureBox1_Click_1(object sender, EventArgs e)
+        private void menuIco7_Click(object sender, EventArgs e)
         {
             webBrowser1.Dock = DockStyle.Fill;
             webBrowser1.Visible = true;
