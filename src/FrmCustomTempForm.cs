@@ -34,7 +34,7 @@ namespace msgSystem
         private void btnclear_Click(object sender, EventArgs e) // 返回
         {
             FrmMain _frmMain = (FrmMain)this.ParentForm;
-            HFYMsg.UI.BaseForm frmGet = Utils.ControlVisble(_frmMain, "FrmTempList", null);
+            Utils.ControlVisble(_frmMain, "FrmTempList", null);
         }
 
         private void btnceshi_Click(object sender, EventArgs e) // 确定
@@ -75,7 +75,7 @@ namespace msgSystem
                 // After a save the view returns to FrmTempList, the same as the Back button, and
                 // ParentForm must be a FrmMain or the cast throws.
                 FrmMain _frmMain = (FrmMain)this.ParentForm;
-                HFYMsg.UI.BaseForm frmGet = Utils.ControlVisble(_frmMain, "FrmTempList", null);
+                Utils.ControlVisble(_frmMain, "FrmTempList", null);
             }
             else
             {

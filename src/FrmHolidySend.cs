@@ -50,7 +50,7 @@ namespace msgSystem
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             FrmMain _frmMain = (FrmMain)this.ParentForm;
-            HFYMsg.UI.BaseForm frmGet = Utils.ControlVisble(_frmMain, "FrmTempList", null);
+            Utils.ControlVisble(_frmMain, "FrmTempList", null);
         }
 
         private string GetHSList(string ParentId)
