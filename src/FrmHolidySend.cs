@@ -18,11 +18,11 @@ namespace msgSystem
             InitializeComponent();
         }
 
-        public FrmHolidySend(int papin,string tit, int parid)
+        public FrmHolidySend(int parpageindex, string title, int parentId)
         {
-            this.parpageindex = papin;
-            this.title = tit;
-            this.ParentId = parid;
+            this.parpageindex = parpageindex;
+            this.title = title;
+            this.ParentId = parentId;
             InitializeComponent();
         }
 
@@ -65,42 +65,36 @@ namespace msgSystem
         /// send button. The button carries the message text in Tag, so the click handler needs no
         /// lookup.
         /// </summary>
-        private void addpanel(string index, string context)
+        private void addpanel(string index, string content)
         {
             // 新增panel
             Panel addpn = new Panel();
             addpn.Name = "pn_" + index;
             addpn.BorderStyle = BorderStyle.FixedSingle;
-            Size pnsize = new Size(250, 300);
-            addpn.Size = pnsize;
+            addpn.Size = new Size(250, 300);
             // The top margin of 50 spaces the cards vertically, and with the 250 width and 20 side
             // margins each card takes up 290 pixels across, so the 768-wide flow panel fits two
             // per row.
-            Padding pg = new Padding() { Left = 20, Right = 20, Top = 50, Bottom = 3 };
-            addpn.Margin = pg;
+            addpn.Margin = new Padding() { Left = 20, Right = 20, Top = 50, Bottom = 3 };
             flowLayoutPanel1.Controls.Add(addpn);
             // 新增Label
             Label labelTitle = new Label();
             labelTitle.Text = title;
             labelTitle.AutoSize = true;
             labelTitle.ForeColor = Color.Red;
-            Point pont = new Point(106, 14);
-            labelTitle.Location = pont;
-            Size sizel = new Size(52, 15);
-            labelTitle.Size = sizel;
+            labelTitle.Location = new Point(106, 14);
+            labelTitle.Size = new Size(52, 15);
             addpn.Controls.Add(labelTitle);
             // 新增文本框
             RichTextBox contentEdit = new RichTextBox();
             contentEdit.BackColor = Color.White;
             contentEdit.BorderStyle = BorderStyle.None;
             contentEdit.Name = "rte_" + index;
-            Point pont3 = new Point(11, 45);
-            contentEdit.Location = pont3;
+            contentEdit.Location = new Point(11, 45);
             contentEdit.ReadOnly = true;
             contentEdit.ScrollBars = RichTextBoxScrollBars.Vertical;
-            Size sizel3 = new Size(225, 210);
-            contentEdit.Size = sizel3;
-            contentEdit.Text = context;
+            contentEdit.Size = new Size(225, 210);
+            contentEdit.Text = content;
             addpn.Controls.Add(contentEdit);
             // 新增按钮
             Button addbt = new Button();
@@ -110,12 +104,10 @@ namespace msgSystem
             addbt.FlatAppearance.BorderSize = 1;
             addbt.FlatStyle = FlatStyle.Popup;
             addbt.ForeColor = Color.White;
-            Point pont4 = new Point(150, 260);
-            addbt.Location = pont4;
-            Size sizel4 = new Size(91, 30);
-            addbt.Size = sizel4;
+            addbt.Location = new Point(150, 260);
+            addbt.Size = new Size(91, 30);
             addbt.Text = "选择发送";
-            addbt.Tag = context;
+            addbt.Tag = content;
             addbt.Click += new EventHandler(button_Click);
             addpn.Controls.Add(addbt);
         }
