@@ -118,7 +118,6 @@ namespace msgSystem.comm
         /// <param name="keyValue"></param>
         public static void RegeditSetKeyValue(string keyName, string sKeyName, object keyValue)
         {
-            string strKeyValue = "";
             RegistryKey hkml = Registry.LocalMachine;
             // Opened writable; writing under HKLM needs administrator rights.
             RegistryKey software = hkml.OpenSubKey("software\\" + keyName, true);
